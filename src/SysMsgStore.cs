@@ -20,30 +20,32 @@ namespace ScannerAgentWcfLib
 
         public static void SetMsgs(ImageScanControl targetScanCtrl)
         {
+            // Read once, so another client's SetMessage can't null it between the check and the copy.
+            SystemMessage message = Message;
             // A null Message skips the copy, so the control keeps whatever texts it set itself.
-            if (Message != null)
+            if (message != null)
             {
 
                 // Texts arrive HTML-encoded and are decoded before the control uses them, e.g.
                 // "&amp;" becomes "&"; a null member becomes an empty string first.
-                targetScanCtrl.SMsgImageSubsystem = WebUtility.HtmlDecode(Message.SMsgImageSubsystem ?? string.Empty);
-                targetScanCtrl.SMsgMissingCodec = WebUtility.HtmlDecode(Message.SMsgMissingCodec ?? string.Empty);
-                targetScanCtrl.SMsgInvalidTiff = WebUtility.HtmlDecode(Message.SMsgInvalidTiff ?? string.Empty);
-                targetScanCtrl.SMsgNoImages = WebUtility.HtmlDecode(Message.SMsgNoImages ?? string.Empty);
-                targetScanCtrl.SMsgInitalizeScanner = WebUtility.HtmlDecode(Message.SMsgInitalizeScanner ?? string.Empty);
-                targetScanCtrl.SMsgScannerNotInstalled = WebUtility.HtmlDecode(Message.SMsgScannerNotInstalled ?? string.Empty);
-                targetScanCtrl.SMsgTwainSession = WebUtility.HtmlDecode(Message.SMsgTwainSession ?? string.Empty);
-                targetScanCtrl.SMsgScannerNotReady = WebUtility.HtmlDecode(Message.SMsgScannerNotReady ?? string.Empty);
-                targetScanCtrl.SMsgLoadChecks = WebUtility.HtmlDecode(Message.SMsgLoadChecks ?? string.Empty);
-                targetScanCtrl.SMsgScannerStatus = WebUtility.HtmlDecode(Message.SMsgScannerStatus ?? string.Empty);
-                targetScanCtrl.SMsgInvalidImage = WebUtility.HtmlDecode(Message.SMsgInvalidImage ?? string.Empty);
-                targetScanCtrl.SMsgInvalidOrientation = WebUtility.HtmlDecode(Message.SMsgInvalidOrientation ?? string.Empty);
-                targetScanCtrl.SMsgInvalidCheckSmall = WebUtility.HtmlDecode(Message.SMsgInvalidCheckSmall ?? string.Empty);
-                targetScanCtrl.SMsgInvalidCheckLarge = WebUtility.HtmlDecode(Message.SMsgInvalidCheckLarge ?? string.Empty);
-                targetScanCtrl.SMsgError = WebUtility.HtmlDecode(Message.SMsgError ?? string.Empty);
-                targetScanCtrl.SMsgWarning = WebUtility.HtmlDecode(Message.SMsgWarning ?? string.Empty);
-                targetScanCtrl.SMsgInformation = WebUtility.HtmlDecode(Message.SMsgInformation ?? string.Empty);
-                targetScanCtrl.SMsgSkipping = WebUtility.HtmlDecode(Message.SMsgSkipping ?? string.Empty);
+                targetScanCtrl.SMsgImageSubsystem = WebUtility.HtmlDecode(message.SMsgImageSubsystem ?? string.Empty);
+                targetScanCtrl.SMsgMissingCodec = WebUtility.HtmlDecode(message.SMsgMissingCodec ?? string.Empty);
+                targetScanCtrl.SMsgInvalidTiff = WebUtility.HtmlDecode(message.SMsgInvalidTiff ?? string.Empty);
+                targetScanCtrl.SMsgNoImages = WebUtility.HtmlDecode(message.SMsgNoImages ?? string.Empty);
+                targetScanCtrl.SMsgInitalizeScanner = WebUtility.HtmlDecode(message.SMsgInitalizeScanner ?? string.Empty);
+                targetScanCtrl.SMsgScannerNotInstalled = WebUtility.HtmlDecode(message.SMsgScannerNotInstalled ?? string.Empty);
+                targetScanCtrl.SMsgTwainSession = WebUtility.HtmlDecode(message.SMsgTwainSession ?? string.Empty);
+                targetScanCtrl.SMsgScannerNotReady = WebUtility.HtmlDecode(message.SMsgScannerNotReady ?? string.Empty);
+                targetScanCtrl.SMsgLoadChecks = WebUtility.HtmlDecode(message.SMsgLoadChecks ?? string.Empty);
+                targetScanCtrl.SMsgScannerStatus = WebUtility.HtmlDecode(message.SMsgScannerStatus ?? string.Empty);
+                targetScanCtrl.SMsgInvalidImage = WebUtility.HtmlDecode(message.SMsgInvalidImage ?? string.Empty);
+                targetScanCtrl.SMsgInvalidOrientation = WebUtility.HtmlDecode(message.SMsgInvalidOrientation ?? string.Empty);
+                targetScanCtrl.SMsgInvalidCheckSmall = WebUtility.HtmlDecode(message.SMsgInvalidCheckSmall ?? string.Empty);
+                targetScanCtrl.SMsgInvalidCheckLarge = WebUtility.HtmlDecode(message.SMsgInvalidCheckLarge ?? string.Empty);
+                targetScanCtrl.SMsgError = WebUtility.HtmlDecode(message.SMsgError ?? string.Empty);
+                targetScanCtrl.SMsgWarning = WebUtility.HtmlDecode(message.SMsgWarning ?? string.Empty);
+                targetScanCtrl.SMsgInformation = WebUtility.HtmlDecode(message.SMsgInformation ?? string.Empty);
+                targetScanCtrl.SMsgSkipping = WebUtility.HtmlDecode(message.SMsgSkipping ?? string.Empty);
             }
         }
     }

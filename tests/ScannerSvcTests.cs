@@ -5,6 +5,7 @@ using System.Net;
 using System.Net.Http;
 using System.ServiceModel.Web;
 using System.Text;
+using System.Threading;
 using Bank.Remittance.Web.RMS.R1Common.ImageScan;
 using Xunit;
 
@@ -97,6 +98,12 @@ namespace ScannerAgentWcfLib.Tests
             SysMsgStore.Message = null;
             SysMsgStore.SetMsgs(control);
             Assert.Equal("own", control.SMsgError);
+
+            // A null body posted by another client while a scan copies the texts must not fail the copy.
+            var setter = new Thread(() => { for (int i = 0; i < 200000; i++) SysMsgStore.Message = i % 2 == 0 ? null : new SystemMessage(); });
+            setter.Start();
+            while (setter.IsAlive)
+                SysMsgStore.SetMsgs(control);
         }
     }
 }
